@@ -76,6 +76,8 @@ public class SpawnEnemies : MonoBehaviour {
 
     public void dilateTimeForSpawn()
     {
+        // Puts the next spawn one second later.
+        timeDelay++;
     }
 
 }
