@@ -97,7 +97,7 @@ public class AvatarController : MonoBehaviour
 				return;
 			}
 			//FADE
-			spriteRenderer.color = new Color(spriteRenderer.color.r/2,spriteRenderer.color.g/2, spriteRenderer.color.b, Mathf.Clamp(Mathf.Abs(upToDie) - Mathf.Abs(transform.position.y-Camera.main.transform.position.y)/upToDie, 0.0f, 0.5f));
+			spriteRenderer.color = new Color(spriteRenderer.color.r/2,spriteRenderer.color.g/2, spriteRenderer.color.b, Mathf.Clamp((Mathf.Abs(upToDie) - Mathf.Abs(transform.position.y-Camera.main.transform.position.y))/upToDie, 0.0f, 0.5f));
 			//FLY
 			rigidbody.velocity = new Vector3(0f, 5f, 0f);
 		}
@@ -115,7 +115,7 @@ public class AvatarController : MonoBehaviour
 				return;
 			}
 			//FADE
-			spriteRenderer.color = new Color(spriteRenderer.color.r, spriteRenderer.color.g/2,spriteRenderer.color.b/2, Mathf.Clamp(Mathf.Abs(upToDie) - Mathf.Abs(transform.position.y-Camera.main.transform.position.y)/upToDie, 0.0f, 0.5f));
+			spriteRenderer.color = new Color(spriteRenderer.color.r, spriteRenderer.color.g/2,spriteRenderer.color.b/2, Mathf.Clamp((Mathf.Abs(upToDie) - Mathf.Abs(transform.position.y-Camera.main.transform.position.y))/upToDie, 0.0f, 0.5f));
 			//FLY
 			rigidbody.velocity = new Vector3(0f, -5f, 0f);
 		}

@@ -100,9 +100,9 @@ public class JuegoTests
 		jugador.health = 1;
 		jugador.TakeDamage(false, enemigo);
 		float y = jugador.transform.position.y;
-		Frames(10);
-		Assert.True(jugador.transform.position.y > y && jugador.GetComponent<SpriteRenderer>().color.a <= 0.5f);
-		Frames(150);
+		Frames(100);
+		Assert.True(jugador.transform.position.y > y && jugador.GetComponent<SpriteRenderer>().color.a < 0.2f);
+		Frames(50);
 		Assert.Equal("HIGHSCORES", Application.loadedLevelName);
 	}
 
