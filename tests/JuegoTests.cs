@@ -151,20 +151,24 @@ public class JuegoTests
 	}
 
 	[Fact]
-	public void TwoPlayerGameCreditsPlayerTwoAndEndsOnceBothHaveDied()
+	public void TwoPlayerGameMovesPlayerTwoByItsKeysCreditsItAndEndsOnceBothHaveDied()
 	{
 		Partida(true);
 		Calma();
 		server.puntuaciones.Clear();
+		Transform uno = GameObject.Find("Player").transform, dos = GameObject.Find("Player2").transform;
+		float x1 = uno.position.x, x2 = dos.position.x;
+		Frames(3, "HorizontalP2=1");
+		Assert.True(uno.position.x == x1 && dos.position.x > x2);
 		Enemigo(false, 5).TakeDamage(true, GameObject.Find("Player2"));
 		Assert.Equal(0, server.calculaPuntuacion(true));
 		Assert.Equal(-300, server.calculaPuntuacion(false));
-		server.salvaBueno();
+		server.mataBueno(false);
 		server.salvaBueno();
 		server.jugadorMuerto();
 		Assert.Null(Application.levelToLoad);
 		server.jugadorMuerto();
-		Assert.Equal(new[] { "Jugador 1:600", "Jugador 2:300" }, server.puntuaciones.Select(p => p.Key + ":" + p.Value));
+		Assert.Equal(new[] { "Jugador 2:600", "Jugador 1:300" }, server.puntuaciones.Select(p => p.Key + ":" + p.Value));
 		Assert.Equal("HIGHSCORES", Application.levelToLoad);
 	}
 
