@@ -76,7 +76,6 @@ public static class Escenas
 		for (int i = 0; i < opciones.Length; i++)
 		{
 			MenuRender opcion = Con<MenuRender>(opciones[i], 0, 2 - i);
-			opcion.index = i;
 			opcion.objetoIzquierda = Con<MeshRenderer>("Marca izquierda", -3, 2 - i);
 			opcion.objetoDerecha = Con<MeshRenderer>("Marca derecha", 3, 2 - i);
 			opcion.objetoIzquierda.enabled = opcion.objetoDerecha.enabled = false;
