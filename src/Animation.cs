@@ -48,10 +48,10 @@ public class Animation : MonoBehaviour
 		{
 			if (rigidbody)
 			{
-				// Forzar corazón
+				// Forzar corazón: the increment below makes it frame 3
 				if (rigidbody.velocity.x == 0)
 				{
-					currentFrame = 3;
+					currentFrame = 2;
 					currentFrameDuration = 0;
 				}
 			}

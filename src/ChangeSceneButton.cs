@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sends the player to nextScene when Enter is held while this component is enabled; MenuRender
+/// Sends the player to nextScene when Enter is pressed while this component is enabled; MenuRender
 /// enables it only on the highlighted option.
 /// </summary>
 public class ChangeSceneButton : MonoBehaviour {
@@ -20,8 +20,7 @@ public class ChangeSceneButton : MonoBehaviour {
 
     private void Update()
     {
-        // GetKey is true on every frame the key is held, so the action may run on several frames.
-        if (Input.GetKey(KeyCode.Return) || Input.GetKey(KeyCode.KeypadEnter))
+        if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter))
         {
             goToScene();
         }

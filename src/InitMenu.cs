@@ -101,7 +101,7 @@ public class InitMenu : MonoBehaviour {
             {
                 selectionDelay = 0;
             }
-			if (Input.GetKey (KeyCode.Return) || Input.GetKey (KeyCode.KeypadEnter))
+			if (Input.GetKeyDown (KeyCode.Return) || Input.GetKeyDown (KeyCode.KeypadEnter))
 			{
                 if (posInIndex == 0)
                 {

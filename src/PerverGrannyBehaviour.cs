@@ -86,23 +86,22 @@ public class PerverGrannyBehaviour : MonoBehaviour
 			else
 			{
 				currentDirection = direction.LEFT;
-				// Reached only when the tag is already "DoomEnemy", so this test is never true.
-				if (collision.gameObject.tag.Equals("BlessEnemy"))
-				{
-					print("!CLOWN !!!!!!!!!!!!!AHH!!!");
-					if (currentDirection == direction.LEFT)
-					{
-						currentDirection = direction.RIGHT;
-					}
-					else
-					{
-						currentDirection = direction.LEFT;
-					}
-					enemy.Jump();
-				}
 			}
 			//A abuelilla le da coraje chocar con los payasomalos y se enfada, por tanto cambia de direccion
 			
+		}
+		else if (collision.gameObject.tag.Equals("BlessEnemy"))
+		{
+			print("!CLOWN !!!!!!!!!!!!!AHH!!!");
+			if (currentDirection == direction.LEFT)
+			{
+				currentDirection = direction.RIGHT;
+			}
+			else
+			{
+				currentDirection = direction.LEFT;
+			}
+			enemy.Jump();
 		}
 		
 		

@@ -3,13 +3,17 @@ using UnityEngine;
 public class ScrollText : MonoBehaviour
 {
     public Vector2 scrollPosition;
+    private GameObject escenaTextosClon;
 
     private string longString = "This is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\nThis is a long-ish string\n";
 
     void OnGUI()
     {
-        GameObject escenaTextos = GameObject.Find("FactoriaTextos");
-        GameObject escenaTextosClon = (GameObject)GameObject.Instantiate(escenaTextos);
+        if (!escenaTextosClon)
+        {
+            GameObject escenaTextos = GameObject.Find("FactoriaTextos");
+            escenaTextosClon = (GameObject)GameObject.Instantiate(escenaTextos);
+        }
 
         // BeginScrollView returns the scrolled position, so it must be stored back here or each
         // repaint resets it. Being public, it also persists in the inspector.

@@ -40,9 +40,9 @@ public class MenuTests
 		Cargar("MENU");
 		Find<InitMenu>().ChangeOption(2);
 		Frames(1);
-		Frames(1, "Return");
+		Frames(3, "Return");
 		Assert.Equal("CREDITOS", Application.loadedLevelName);
-		Frames(1, "Return");
+		Frames(3, "Return");
 		Assert.Equal("MENU", Application.loadedLevelName);
 		Frames(1);
 		Find<InitMenu>().ChangeOption(4);

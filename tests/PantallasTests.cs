@@ -28,7 +28,8 @@ public class PantallasTests
 		Assert.StartsWith("This is a long-ish string\n", Engine.Shown());
 		ScrollText creditos = Find<ScrollText>();
 		creditos.scrollPosition = new Vector2(0, 40);
-		Frames(1);
+		Frames(3);
 		Assert.Equal(40, creditos.scrollPosition.y);
+		Assert.Equal(2, Engine.objects.Count(go => go.name.StartsWith("FactoriaTextos")));
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: input, time, screen and application. Input answers what
-// Input.Hold was last given; Application keeps the level to load and notes a quit.
+// Input.Hold was last given, and a key that it newly holds is down until the frame ends;
+// Application keeps the level to load and notes a quit.
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -18,6 +19,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		static HashSet<string> held = new HashSet<string>();
+		internal static HashSet<string> down = new HashSet<string>();
 		static Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static Vector3 mousePosition;
 
@@ -25,6 +27,7 @@ namespace UnityEngine
 		// as mousePosition=x,y, until the next call.
 		public static void Hold(params string[] names)
 		{
+			HashSet<string> before = new HashSet<string>(held);
 			held.Clear();
 			axes.Clear();
 			foreach (string name in names)
@@ -38,9 +41,9 @@ namespace UnityEngine
 				{
 					axes[parts[0]] = float.Parse(parts[1], CultureInfo.InvariantCulture);
 				}
-				else
+				else if (held.Add(name) && !before.Contains(name))
 				{
-					held.Add(name);
+					down.Add(name);
 				}
 			}
 		}
@@ -48,6 +51,11 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key)
 		{
 			return held.Contains(key.ToString());
+		}
+
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return down.Contains(key.ToString());
 		}
 
 		public static bool GetButton(string buttonName)
