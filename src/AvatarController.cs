@@ -218,14 +218,14 @@ public class AvatarController : MonoBehaviour
 			if (damageIsDoomType)
 			{
 				// El proyectil que me mata es un proyectil doom
-				( (Collider) rigidbody.collider ).enabled = false;
+				rigidbody.collider.enabled = false;
 				currentCharacterState = characterState.deathDoom;
 				characterAnimation.SetAnimation(animationTypes.deathDoom);
 			}
 			else
 			{
 				// El proyectil que me mata es un proyectil bless
-				( (Collider) rigidbody.collider ).enabled = false;
+				rigidbody.collider.enabled = false;
 				currentCharacterState = characterState.deathBless;
 				characterAnimation.SetAnimation(animationTypes.deathBless);
 			}

@@ -29,11 +29,11 @@ public class InitMenu : MonoBehaviour {
 		opcionesMenu = new List<GameObject>();
 		// Order here fixes the indices tested on Enter: 0 single player, 1 multiplayer, 2 credits,
 		// 3 high scores, 4 exit.
-		opcionesMenu.Add(GameObject.Find("IniciarPartida") as GameObject);
-        opcionesMenu.Add(GameObject.Find("IniciarPartidaMultijugador") as GameObject);
-        opcionesMenu.Add(GameObject.Find("Creditos") as GameObject);
-        opcionesMenu.Add(GameObject.Find("Highscores") as GameObject);
-        opcionesMenu.Add(GameObject.Find("Salir") as GameObject);
+		opcionesMenu.Add(GameObject.Find("IniciarPartida"));
+        opcionesMenu.Add(GameObject.Find("IniciarPartidaMultijugador"));
+        opcionesMenu.Add(GameObject.Find("Creditos"));
+        opcionesMenu.Add(GameObject.Find("Highscores"));
+        opcionesMenu.Add(GameObject.Find("Salir"));
 
 	}
 	
@@ -41,7 +41,7 @@ public class InitMenu : MonoBehaviour {
 	void Update () {
 
 		// Assumes every named option exists in the scene and posInIndex is within 0 to 4.
-		MenuRender objetoMenuActual = opcionesMenu[posInIndex].GetComponent<MenuRender>() as MenuRender;
+		MenuRender objetoMenuActual = opcionesMenu[posInIndex].GetComponent<MenuRender>();
 		// se ejecuta la primera vez
 		if (!menuStarted)
 		{
@@ -138,7 +138,7 @@ public class InitMenu : MonoBehaviour {
 	public void ChangeOption(int index)
 	{
 	
-		MenuRender objetoMenuActual = opcionesMenu[posInIndex].GetComponent<MenuRender>() as MenuRender;
+		MenuRender objetoMenuActual = opcionesMenu[posInIndex].GetComponent<MenuRender>();
 		objetoMenuActual.OnMouseOverKey(false);
 		posInIndex = index;
 		// se ejecutara su correspondiente funcion en el update

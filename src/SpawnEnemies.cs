@@ -60,7 +60,7 @@ public class SpawnEnemies : MonoBehaviour {
     private void chooseEnemy()
     {
         // Next(2) returns 0 or 1, so each type has an even chance.
-        if ((rnd).Next(2) %2 == 0)
+        if (rnd.Next(2) %2 == 0)
         {
             choosenEnemy = enemy1;
         }
