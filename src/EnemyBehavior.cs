@@ -105,9 +105,6 @@ public class EnemyBehavior : MonoBehaviour
 	
 	void OnCollisionEnter(Collision collision)
 	{
-		// Check collision direction
-		ContactPoint contact = collision.contacts[0];
-
 		//damage to players
 		AvatarController enemy = collision.gameObject.GetComponent<AvatarController>();
 		// Touching a player always deals doom damage, with this enemy as the damager.

@@ -91,9 +91,6 @@ public class EnemyBehavior2 : MonoBehaviour
 	
 	void OnCollisionEnter(Collision collision)
 	{
-		// Check collision direction
-		ContactPoint contact = collision.contacts[0];
-
 		//damage to players
 		AvatarController enemy = collision.gameObject.GetComponent<AvatarController>(); 
 		// Touching a player always deals doom damage, with this enemy as the damager.

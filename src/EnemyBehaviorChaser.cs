@@ -149,9 +149,6 @@ public class EnemyBehaviorChaser : MonoBehaviour
 	
 	void OnCollisionEnter(Collision collision)
 	{
-		// Check collision direction
-		ContactPoint contact = collision.contacts[0];
-
 		//damage to players
 		AvatarController enemy = collision.gameObject.GetComponent<AvatarController>(); 
 		// Touching a player always deals doom damage, with this enemy as the damager.

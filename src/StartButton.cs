@@ -10,7 +10,6 @@ public class StartButton : MonoBehaviour {
 		
 		if(Input.GetMouseButton(0))
 		{
-			Vector3 checkIfClickOnButton = Input.mousePosition;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			bool tocado = Physics.Raycast(ray, out hit);
