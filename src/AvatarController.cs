@@ -160,7 +160,7 @@ public class AvatarController : MonoBehaviour
 		}
 		else
 		{
-			spriteRenderer.material.color = new Color(1, 1, 1, 1);
+			spriteRenderer.material.color = Color.white;
 		}
 
 		if (currentCharacterState == characterState.jumping)

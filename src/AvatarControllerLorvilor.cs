@@ -35,7 +35,7 @@ using UnityEngine;
 	{
 		// Assigns the position to itself, which has no effect.
 		transform.position = transform.position;
-		movement = new Vector3(0,0,0);
+		movement = Vector3.zero;
 		
 		if (strafingLeft)
 		{
