@@ -238,16 +238,16 @@ public class AvatarController : MonoBehaviour
 				AvatarController avatarController = damager.GetComponent<AvatarController>();
 				// Credit goes to player 0 unless the damager is an avatar with another playerId;
 				// non-avatar damagers count as player 0.
-				bool go = true;
+				bool jugador1 = true;
 				if(avatarController != null){
-					go = avatarController.playerId == 0;
+					jugador1 = avatarController.playerId == 0;
 				}
 				if (tag == "BlessEnemy")
 				{
 					if(damageIsDoomType){
-						ServerManager.getInstance().mataBueno(go);
+						ServerManager.getInstance().mataBueno(jugador1);
 					}else{
-						ServerManager.getInstance().salvaBueno(go);
+						ServerManager.getInstance().salvaBueno(jugador1);
 					}
 
 					if (soundManager) {
@@ -258,9 +258,9 @@ public class AvatarController : MonoBehaviour
 				}else if(tag == "DoomEnemy"){
 					//anotar si el que me ha matado es un jugador el otro
 					if(damageIsDoomType){
-						ServerManager.getInstance().mataMalo(go);
+						ServerManager.getInstance().mataMalo(jugador1);
 					}else{
-						ServerManager.getInstance().salvaMalo(go);
+						ServerManager.getInstance().salvaMalo(jugador1);
 					}
 
 					if (soundManager) {

@@ -104,11 +104,11 @@ public class GameManager : MonoBehaviour {
     private void actualizaPuntuacion()
     {
 
-        int punt_ac;
-        punt_ac = punt;
+        int puntAnterior;
+        puntAnterior = punt;
         punt = ServerManager.getInstance().calculaPuntuacion(true);
         // Adds only the delta since the last read, e.g. a score going from 200 to 500 adds 300.
-        puntAcumulada += (punt - punt_ac);
+        puntAcumulada += (punt - puntAnterior);
 
         if (ServerManager.getInstance().isMulti())
         {
@@ -135,9 +135,9 @@ public class GameManager : MonoBehaviour {
 
         if (ServerManager.getInstance().isMulti())
         {
-            punt_ac = puntP2;
+            puntAnterior = puntP2;
             puntP2 = ServerManager.getInstance().calculaPuntuacion(false);
-            puntAcumulada += puntP2 - punt_ac;
+            puntAcumulada += puntP2 - puntAnterior;
 
             conc = ServerManager.getInstance().getConciencia();
             switch (conc)
